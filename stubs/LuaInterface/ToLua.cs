@@ -56,6 +56,9 @@ namespace LuaInterface
             return Lua.FromIntPtr(L).GetTop();
         }
 
+        /// <summary>
+        /// As Lua's, but a non-number throws, to be raised as the recorded error is.
+        /// </summary>
         public static double luaL_checknumber(IntPtr L, int stackPos)
         {
             Lua lua = Lua.FromIntPtr(L);
