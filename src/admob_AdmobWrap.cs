@@ -32,7 +32,7 @@ public class admob_AdmobWrap
 		L.RegFunction("removeNativeBanner", new LuaInterface.LuaCSFunction(removeNativeBanner));
 		L.RegFunction("reloadNativeBanner", new LuaInterface.LuaCSFunction(reloadNativeBanner));
 		// Lua has no constructor syntax, so New stands in for one and accepts no arguments.
-		L.RegFunction("New", new LuaInterface.LuaCSFunction(_CreateAdmobWrap));
+		L.RegFunction("New", new LuaInterface.LuaCSFunction(_CreateAdmob));
 		L.RegFunction("__tostring", new LuaInterface.LuaCSFunction(LuaInterface.ToLua.op_ToString));
 		// admobQueue is static, so reading or replacing it from Lua affects every Admob instance
 		// at once.
@@ -54,7 +54,7 @@ public class admob_AdmobWrap
 	/// static delegates are needed, as on IL2CPP.
 	/// </summary>
 	[MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
-	static int _CreateAdmobWrap(System.IntPtr L)
+	static int _CreateAdmob(System.IntPtr L)
 	{
 		try
 		{
