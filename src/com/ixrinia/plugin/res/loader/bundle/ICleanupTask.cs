@@ -11,7 +11,7 @@ namespace com.ixrinia.plugin.res.loader.bundle
         /// Called before the first TickCleanup, so each job is bound to the loader it works for
         /// before it is ticked; the loader is passed in, not owned.
         /// </summary>
-        void SetResourceLoader(com.ixrinia.plugin.res.loader.bundle.ResourceLoader resourceLoader);
+        void SetResourceLoader(ResourceLoader resourceLoader);
 
         /// <summary>
         /// Cleanup 任务Tick调用
