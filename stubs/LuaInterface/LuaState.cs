@@ -107,7 +107,7 @@ if name then _G[name] = cls end";
         void BeginClass(Type type, string global)
         {
             className = global;
-            lua.GetField((int)LuaRegistry.Index, EndClassKey);
+            lua.GetField(LuaRegistry.Index, EndClassKey);
             lua.NewMetaTable(type.FullName);
             lua.NewTable();
             lua.NewTable();
@@ -178,7 +178,7 @@ if name then _G[name] = cls end";
                 }
                 LuaDLL.error = null;
                 Lua state = Lua.FromIntPtr(L);
-                state.GetField((int)LuaRegistry.Index, ErrorKey);
+                state.GetField(LuaRegistry.Index, ErrorKey);
                 state.PushString(error);
                 return 2;
             };
@@ -186,7 +186,7 @@ if name then _G[name] = cls end";
             {
                 functions.Add(call);
             }
-            lua.GetField((int)LuaRegistry.Index, WrapKey);
+            lua.GetField(LuaRegistry.Index, WrapKey);
             lua.PushCFunction(call);
             lua.Call(1, 1);
         }

@@ -121,7 +121,7 @@ namespace LuaInterface
                 }
             }
 
-            lua.GetField((int)LuaRegistry.Index, LuaState.ObjectsKey);
+            lua.GetField(LuaRegistry.Index, LuaState.ObjectsKey);
             if (lua.RawGetInteger(-1, id) == LuaType.Nil)
             {
                 lua.Pop(1);
