@@ -187,9 +187,9 @@ namespace LuaInterface
             }
         }
 
-        public static T CheckObject<T>(IntPtr L, int stackPos)
+        public static object CheckObject<T>(IntPtr L, int stackPos)
         {
-            return (T)CheckObject(L, stackPos, typeof(T));
+            return CheckObject(L, stackPos, typeof(T));
         }
 
         public static object CheckObject(IntPtr L, int stackPos, Type type)
@@ -244,8 +244,8 @@ namespace LuaInterface
         {
             try
             {
-                EventObject ev = CheckObject<EventObject>(L, 1);
-                PushObject(L, new EventObject(ev.type) { op = op, func = CheckObject<Delegate>(L, 2) });
+                EventObject ev = (EventObject)CheckObject<EventObject>(L, 1);
+                PushObject(L, new EventObject(ev.type) { op = op, func = (Delegate)CheckObject<Delegate>(L, 2) });
                 return 1;
             }
             catch (Exception e)
